@@ -83,15 +83,13 @@ namespace Ixvera.IFace.Enginesettings {
       ;
     }
     static public void Encode(System.IO.BinaryWriter toSend, EngineJobParameters item, ConnectionHandler ch, IInterfaceBrokers brokers) {
-      var enclosure_variable_jobtype_optional = item.JobType;
-      toSend.Write(enclosure_variable_jobtype_optional.HasValue);
-      if (enclosure_variable_jobtype_optional.HasValue) {
-        EngineJobTypeMarshaller.Encode(toSend, enclosure_variable_jobtype_optional.Value, ch);
+      toSend.Write(item.JobType.HasValue);
+      if (item.JobType.HasValue) {
+        EngineJobTypeMarshaller.Encode(toSend, item.JobType.Value, ch);
       }
-      var enclosure_variable_outputprofilevalidation_optional = item.OutputProfileValidation;
-      toSend.Write(enclosure_variable_outputprofilevalidation_optional.HasValue);
-      if (enclosure_variable_outputprofilevalidation_optional.HasValue) {
-        Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, enclosure_variable_outputprofilevalidation_optional.Value, ch);
+      toSend.Write(item.OutputProfileValidation.HasValue);
+      if (item.OutputProfileValidation.HasValue) {
+        Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.OutputProfileValidation.Value, ch);
       }
     }
     static public EngineJobParameters Decode(BinaryReader data, ConnectionHandler ch, IInterfaceBrokers brokers) {
